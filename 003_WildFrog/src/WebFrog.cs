@@ -20,6 +20,9 @@ namespace WildFrog
         public static string DownloadPage(string url)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            // A gzip or deflate body is inflated and its Content-Encoding header dropped, so the
+            // compression name is not taken for a charset below.
+            request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             {
                 // The whole body is read before any charset is chosen, because the markup fallback
