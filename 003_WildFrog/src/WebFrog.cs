@@ -156,8 +156,8 @@ namespace WildFrog
             }
             catch
             {
-                // Any read failure yields null rather than a partial body.
-                return null;
+                // A read failure is passed on rather than a partial body.
+                throw;
             }
         }
 
