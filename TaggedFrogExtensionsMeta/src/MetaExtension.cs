@@ -39,8 +39,7 @@ namespace TaggedFrog.Extensions.Meta
 		{
 			// The order and texts here are what GetKeywords compares against, so the verbs passed
 			// back must match these translated strings exactly.
-			string[] result = { m_current.VerbName, m_current.VerbMeta};
-			return result;
+			return new string[] { m_current.VerbName, m_current.VerbMeta };
 		}
 
 		/// <summary>

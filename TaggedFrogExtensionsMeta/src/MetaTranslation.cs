@@ -28,7 +28,7 @@ namespace TaggedFrog.Extensions.Meta
 		{
 			try
 			{
-				using (FileStream s = new System.IO.FileStream(path, FileMode.Open, FileAccess.Read))
+				using (FileStream s = new FileStream(path, FileMode.Open, FileAccess.Read))
 				{
 					XmlReaderSettings settings = new XmlReaderSettings();
 					// Prohibiting DTDs and clearing the resolver keeps the translation file from

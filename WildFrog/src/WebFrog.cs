@@ -72,8 +72,7 @@ namespace WildFrog
                     }
                 }
 
-                string pageString = encoding.GetString(pageContent);
-                return pageString;
+                return encoding.GetString(pageContent);
             }
         }
 
@@ -129,9 +128,7 @@ namespace WildFrog
         {
             // The bytes are provisionally decoded with the system default code page just so the
             // declaration can be searched for.
-            Encoding enc = Encoding.Default;
-            string pageString = enc.GetString(page);
-            return GetCharset(pageString);
+            return GetCharset(Encoding.Default.GetString(page));
         }
 
         private static Byte[] ReceiveStreamToBytes(Stream receiveStream)
