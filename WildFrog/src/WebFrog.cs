@@ -135,26 +135,18 @@ namespace WildFrog
         {
             byte[] buffer = new Byte[8096];
             
-            try
+            using (MemoryStream ms = new MemoryStream())
             {
-                using (MemoryStream ms = new MemoryStream())
+                while (true)
                 {
-                    while (true)
+                    int read = receiveStream.Read(buffer, 0, buffer.Length);
+                    if (read <= 0)
                     {
-                        int read = receiveStream.Read(buffer, 0, buffer.Length);
-                        if (read <= 0)
-                        {
-                            // A read of zero marks the end of the stream.
-                            return ms.ToArray();
-                        }
-                        ms.Write(buffer, 0, read);
+                        // A read of zero marks the end of the stream.
+                        return ms.ToArray();
                     }
+                    ms.Write(buffer, 0, read);
                 }
-            }
-            catch
-            {
-                // A read failure is passed on rather than a partial body.
-                throw;
             }
         }
 
